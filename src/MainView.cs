@@ -473,9 +473,9 @@ namespace WelviTor
                     help = new win.HelpScreen();
                     //setze die URL - relativ zur ausführbaren Datei
                     string loc = System.Windows.Forms.Application.ExecutablePath;
-                    int idx = loc.LastIndexOf('\\');
+                    int idx = loc.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
                     loc = loc.Substring(0, idx);
-                    help.setHelp(loc + "\\hilfe\\index.html");
+                    help.setHelp(System.IO.Path.Combine(loc, "hilfe", "index.html"));
                 }
                 help.Show();
             }

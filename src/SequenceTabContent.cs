@@ -58,11 +58,12 @@ namespace WelviTor
         private void openSequence_Click(object sender, EventArgs e)
         {
             // The dialog opens in the data folder next to the executable, using the path up to its
-            // last backslash. For example, C:\App\Dalbetor.exe gives C:\App\data.
+            // last directory separator. For example, C:\App\Dalbetor.exe gives C:\App\data, and
+            // /opt/app/Dalbetor.exe gives /opt/app/data.
             string path = Application.ExecutablePath;
-            int p = path.LastIndexOf('\\');
+            int p = path.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
             path = path.Substring(0, p);
-            openSequenceFile.InitialDirectory = path + "\\data";
+            openSequenceFile.InitialDirectory = path + System.IO.Path.DirectorySeparatorChar + "data";
 
             DialogResult result = openSequenceFile.ShowDialog();
             if (result == DialogResult.OK)
