@@ -29,18 +29,15 @@ try:
                 if b == ord("A"):
                     os.write(master, b"DalbeTor")
                     print("ident", flush=True)
-                elif 97 <= b <= 112:
+                    continue
+                if 97 <= b <= 112:
                     print("speed %d" % (b - 96 if b < 112 else 0), flush=True)
-                elif 170 <= b <= 172:
+                    continue
+                if 170 <= b <= 172:
                     state, slot, header, data = "slot", b - 169, None, []
-                else:
-                    state, data = "line", []
-                    if b != 10:
-                        data.append(b)
-                    else:
-                        state = "idle"
-                        print("line: ", flush=True)
-            elif state == "line":
+                    continue
+                state, data = "line", []
+            if state == "line":
                 if b == 10:
                     print("line: " + bytes(data).decode("latin-1"), flush=True)
                     state = "idle"

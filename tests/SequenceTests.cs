@@ -12,7 +12,7 @@ namespace Dalbetor.Tests
         // Duration factor 1; segments speed 11 for 3 units, speed 5 for 2, then speed 0 for 1.
         const string Saved = "[Header]\nInfo=DalbetorSeq-Sequenzdatei\n[seq]\ndata=10#b3#52#01#\n";
 
-        static string File_(string content = null)
+        static string TempFile(string content = null)
         {
             string path = Path.GetTempFileName();
             if (content != null) File.WriteAllText(path, content);
@@ -44,7 +44,7 @@ namespace Dalbetor.Tests
             // Segment 0, 8 px (one time unit) wide, dragged 16 px wider and up to the top speed.
             drag(4, 100, 20, -200);
             duration.Value = 3;
-            string first = File_();
+            string first = TempFile();
             Repo.Call(Repo.Get(tab, "sequence"), "saveSequence", first);
             Assert.Contains("[seq]", File.ReadAllLines(first));
             Assert.StartsWith("data=30#f3#01#01#", DataLine(first));
@@ -66,7 +66,7 @@ namespace Dalbetor.Tests
             Assert.Equal(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "data"), dialog.InitialDirectory);
             Load(tab, first);
             Assert.Equal(3, duration.Value);
-            string second = File_();
+            string second = TempFile();
             Repo.Call(Repo.Get(tab, "sequence"), "saveSequence", second);
             Assert.Equal(DataLine(first), DataLine(second));
             form.Close();
@@ -78,7 +78,7 @@ namespace Dalbetor.Tests
             using (var unit = new Unit())
             using (var app = new App())
             {
-                Load(app.Get<SequenceTabContent>("sequenceTabContent"), File_(Saved));
+                Load(app.Get<SequenceTabContent>("sequenceTabContent"), TempFile(Saved));
                 app.Run(2, true);
                 var speeds = unit.Lines("speed", 4);
                 app.Run(2, false);
@@ -94,7 +94,7 @@ namespace Dalbetor.Tests
             {
                 var tab = app.Get<SequenceTabContent>("sequenceTabContent");
                 app.Get<TabControl>("activeViewTab").SelectedIndex = 2;
-                Load(tab, File_(Saved));
+                Load(tab, TempFile(Saved));
                 var button = Repo.Get<Button>(tab, "toDevice2");
                 button.PerformClick();
                 Assert.Equal(new[] { "slot 2: duration 1, segments 11/3 5/2" }, unit.Lines("slot", 1));
@@ -109,7 +109,7 @@ namespace Dalbetor.Tests
         [Fact]
         public void Ini_file_finds_keys_by_section_and_returns_null_for_missing_ones()
         {
-            string path = File_("[a]\nk=1\n[seq]\ndata=10#b3#\nk=2\n");
+            string path = TempFile("[a]\nk=1\n[seq]\ndata=10#b3#\nk=2\n");
             var ini = IniFileImpl.Open(path, IniFileImpl.MODE.READ);
             Assert.Equal("1", ini.GetString("a", "k"));
             Assert.Equal("2", ini.GetString("seq", "k"));
