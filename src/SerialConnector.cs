@@ -90,6 +90,7 @@ namespace WelviTor
         /// Characters are sent one at a time, 50 ms apart, followed by a newline.
         /// </summary>
         public override void Write(string value) {
+            if (!reopen()) return;
             char[] c = value.ToCharArray();
             for (int i = 0; i < c.Length; i++) {
                 sPort.Write(c,i,1);
@@ -100,13 +101,13 @@ namespace WelviTor
 
         /// <summary>
         /// Sends the key as one byte (its low 8 bits), waits 250 ms, then drains whatever has
-        /// arrived, pausing 125 ms per byte so late bytes are still collected. The result is empty
-        /// if the port is closed or no reply came.
+        /// arrived, pausing 125 ms per byte so late bytes are still collected. A closed port is
+        /// reopened first. The result is empty if the port cannot be opened or no reply came.
         /// </summary>
         public override string Read(char key)
         {
             string result = "";
-            if (sPort.IsOpen)
+            if (reopen())
             {
                 Thread.Sleep(60);
                 sPort.Write(new byte[] { (byte)key }, 0, 1);
@@ -133,6 +134,28 @@ namespace WelviTor
         }
 
 
+
+        /// <summary>
+        /// Opens a closed port as ident, setSpeed and writeFlash do. False if the connector is
+        /// disabled or the port cannot be opened.
+        /// </summary>
+        private bool reopen()
+        {
+            if (disabled) return false;
+            try
+            {
+                if (!sPort.IsOpen)
+                {
+                    sPort.Open();
+                    Thread.Sleep(500);
+                }
+            }
+            catch (Exception e)
+            {
+                System.Console.WriteLine("Could not open port " + e.Message);
+            }
+            return sPort.IsOpen;
+        }
 
         public override bool ident()
         {

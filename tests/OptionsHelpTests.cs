@@ -16,7 +16,10 @@ namespace Dalbetor.Tests
             {
                 var options = new Settings();
                 options.Show();
-                options.Update(new SerialConnector(Unit.Link));
+                // Opening the port list closes the chosen connector (MainViewSetConnection).
+                var connector = new SerialConnector(Unit.Link);
+                connector.Close();
+                options.Update(connector);
                 var answer = Repo.Get<Label>(options, "answer");
                 Assert.Equal("DalbeTor", answer.Text);
 
@@ -27,6 +30,10 @@ namespace Dalbetor.Tests
 
                 options.Update(new Dummy("Nicht verbunden"));
                 Assert.Equal("N/A", answer.Text);
+
+                options.Update(new SerialConnector("/dev/ttyUSB8"));
+                Repo.Get<Button>(options, "send").PerformClick();
+                Assert.Equal("", answer.Text);
                 options.Close();
             }
         }
