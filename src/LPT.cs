@@ -39,6 +39,7 @@ namespace WelviTor
 
         public override bool setSpeed(int speed)
         {
+            int sent = getSpeed();
             if (base.setSpeed(speed))
             {
                 try
@@ -50,6 +51,8 @@ namespace WelviTor
                 catch (Exception e)
                 {
                     System.Console.WriteLine("Could not set speed " + speed + " : " + e.Message);
+                    // The port still has the old value, so asking for this speed again retries it.
+                    base.setSpeed(sent);
                     return false;
                 }
 

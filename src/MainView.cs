@@ -30,7 +30,7 @@ namespace WelviTor
 
         public static MainView staticRef;
 
-        private System.Threading.Timer animationTimer;
+        private System.Windows.Forms.Timer animationTimer;
 
         private byte[] speedTicks;
 
@@ -51,10 +51,11 @@ namespace WelviTor
             // ignored by the handler's staticRef check.
             staticRef = this;
             // Created stopped and started only after the fields above are set up; 50 ms gives 20
-            // redraws per second.
-            animationTimer = new System.Threading.Timer(TimerCallback, this, Timeout.Infinite, Timeout.Infinite);
-            const uint period = 50;
-            animationTimer.Change(period, period);
+            // redraws per second, on the window's own thread.
+            animationTimer = new System.Windows.Forms.Timer();
+            animationTimer.Tick += (s, e) => TimerCallback(this);
+            animationTimer.Interval = 50;
+            animationTimer.Start();
         }
 
         /// <summary>
@@ -88,7 +89,7 @@ namespace WelviTor
                 amount = speedTicks[i] * height / 15;
                 path.AddLine(x, y, x, height - amount);
                 ++x;
-                y = (height - speedTicks[i]);
+                y = (height - amount);
             }
             // Without a valid connector the newest column is zero, so the graph falls to the
             // baseline.
@@ -104,6 +105,8 @@ namespace WelviTor
             // Closes the outline back at the baseline so FillPath fills the area under the curve.
             path.AddLine(x, y, x, height);
             vibrationGraphik.FillPath(Brushes.Chartreuse, path);
+            path.Dispose();
+            vibrationGraphik.Dispose();
         }
 
         private void MainView_FormClosed(object sender, FormClosedEventArgs e)
@@ -545,6 +548,7 @@ namespace WelviTor
             this.activeViewTab_Deselected(null, null);
             this.MainViewSetSpeed(0);
             runner.Text = start;
+            runner.Checked = false;
             if (sett == null)
             {
                 sett = new win.Settings();

@@ -72,7 +72,7 @@ namespace WelviTor
             int stepHeight = height / 15;
             int xpos = 2;
             int xstep = width / 30;
-            double factor = (double)(99 / (xstep-4));
+            double factor = (double)99 / (xstep-4);
             bool steadyUp = true;
             // The preview is reset so it always starts from the first step, however often paint
             // runs.

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -43,8 +44,12 @@ namespace Dalbetor.Tests
                 app.Run(0, true);
                 slider.Value = 9;
                 Assert.Equal(new[] { "speed 4", "speed 9" }, unit.Lines("speed", 2));
+                // The graph is drawn on the window's thread, between its messages.
+                int Newest() => app.Get<byte[]>("speedTicks")?.Last() ?? 0;
                 Thread.Sleep(300);
-                Assert.Equal(9, app.Get<byte[]>("speedTicks").Last());
+                Assert.NotEqual(9, Newest());
+                app.Pump(300);
+                Assert.Equal(9, Newest());
 
                 app.Run(0, false);
                 Assert.Equal(new[] { "speed 0" }, unit.Lines("speed", 1));
@@ -65,6 +70,11 @@ namespace Dalbetor.Tests
                 var speeds = unit.Lines("speed", 8);
                 app.Run(1, false);
                 Assert.Equal(new[] { 3, 4, 5, 6, 7, 8, 9, 3 }.Select(s => "speed " + s), speeds);
+
+                // A repaint of only a part of the preview, 130 px wide.
+                using (var bitmap = new Bitmap(130, 116))
+                using (var graphics = Graphics.FromImage(bitmap))
+                    Repo.Call(pattern, "patternPanel_Paint", null, new PaintEventArgs(graphics, new Rectangle(0, 0, 130, 116)));
             }
         }
 

@@ -36,6 +36,9 @@ namespace Dalbetor.Tests
 
         public static T Get<T>(object o, string field) => (T)Get(o, field);
 
+        public static void Set(object o, string field, object value) =>
+            o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, value);
+
         public static object Call(object o, string method, params object[] args) =>
             o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
     }
@@ -109,6 +112,13 @@ namespace Dalbetor.Tests
         }
 
         public T Get<T>(string field) => Repo.Get<T>(View, field);
+
+        /// <summary>Handles the window's messages for ms milliseconds.</summary>
+        public void Pump(int ms)
+        {
+            for (var end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                Application.DoEvents();
+        }
 
         public void Run(int tab, bool running)
         {
