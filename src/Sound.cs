@@ -92,6 +92,11 @@ namespace WelviTor
                 }
             }
 
+            if (PAList.Count == 0)
+                return;
+            if (!foundDefault)
+                realDevice = 0;
+
             parent.setSoundFormatsSupported(PAList, realDevice);
 
             SetWaveFormat(PAList[realDevice]);
@@ -151,6 +156,8 @@ namespace WelviTor
                     paDevice.defaultSampleRate, (uint)SAMPLES, PaWrapper.PaStreamFlags.paNoFlag, streamCallBackDelegate, userdata);
 
                 Console.WriteLine("Err " + PaWrapper.Pa_GetErrorText(error));
+                if (error != 0)
+                    throw new InvalidOperationException(PaWrapper.Pa_GetErrorText(error));
 
                 PaWrapper.Pa_StartStream(stream);
 
@@ -181,7 +188,7 @@ namespace WelviTor
                     int error = PaWrapper.Pa_StopStream(stream);
                     Console.WriteLine("Stop: " + PaWrapper.Pa_GetErrorText(error));
 
-                    while (error != 0)
+                    for (int tries = 1; error != 0 && tries < 10; tries++)
                     {
                         System.Threading.Thread.Sleep(20);
                         error = PaWrapper.Pa_StopStream(stream);
@@ -226,19 +233,21 @@ namespace WelviTor
                 return;
             }
 
-            if (refreshing)
+            lock (offScreenBmp)
             {
-                Console.WriteLine("DRAWING DOUP");
-                return;
+                if (refreshing)
+                {
+                    Console.WriteLine("DRAWING DOUP");
+                    return;
+                }
+                refreshing = true;
             }
 
             try
             {
-                refreshing = true;
-
                 int METER_DRAW_WIDTH = drawWidth / NUM_FREQUENCY;
 
-                Graphics offScreenGraphics = Graphics.FromImage(offScreenBmp);
+                Graphics offScreenGraphics = offScreenDC;
 
                 offScreenGraphics.DrawImage(
                  backgroundBmp, 0, 0);
@@ -327,7 +336,7 @@ namespace WelviTor
                             sp = actualSeg - barBottom;
                             double barsize = barHeight - barBottom;
                             int sp2 = (int)(((sp / barsize)) * 15.0d);
-                            vibration |= sp2;
+                            vibration = Math.Max(vibration, sp2);
                         }
                         else
                         {
@@ -345,7 +354,10 @@ namespace WelviTor
 
                 MainView.staticRef.MainViewSetSpeed(vibration);
 
-                this.Refresh(parent.soundGetDC());
+                using (Graphics dc = parent.soundGetDC())
+                {
+                    this.Refresh(dc);
+                }
             }
             catch (Exception e) { Console.Write(e.StackTrace); }
 
@@ -392,9 +404,7 @@ namespace WelviTor
 
                     if (paDevice.maxInputChannels > 1)
                     {
-                        dataPtr++;
-                        if (sampleBits > 8)
-                            dataPtr++;
+                        dataPtr += (paDevice.maxInputChannels - 1) * (sampleBits / 8);
                     }
 
                     realIn[j] = lNewValue;
@@ -619,7 +629,10 @@ namespace WelviTor
 
                     if (!IsActive)
                     {
-                        Refresh(parent.soundGetDC());
+                        using (Graphics dc = parent.soundGetDC())
+                        {
+                            Refresh(dc);
+                        }
                     }
 
                 }

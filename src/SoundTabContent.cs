@@ -21,7 +21,7 @@ namespace WelviTor
             }
             catch (Exception e)
             {
-                // Without an input device the program still starts; the tab just stays silent.
+                // The program still starts when the sound devices cannot be read; the tab stays silent.
                 Console.WriteLine("No sound input: " + e.Message);
             }
         }
@@ -35,7 +35,18 @@ namespace WelviTor
         {
             base.changeRunning(run);
             if (run)
-                sound.Start();
+            {
+                try
+                {
+                    sound.Start();
+                }
+                catch (Exception e)
+                {
+                    // Sound.Start has stopped again; the user hears why nothing runs.
+                    MessageBox.Show("Das Eingabegerät konnte nicht geöffnet werden: " + e.Message, "Soundfehler",
+                        MessageBoxButtons.OK);
+                }
+            }
             else
                 sound.stop();
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using WelviTor;
@@ -35,6 +36,89 @@ namespace Dalbetor.Tests
                 Repo.Get<TrackBar>(tab, "sensitivity").Value = 5;
                 Assert.Equal("speed 0", unit.Lines("speed", 20, 1500).Last());
                 app.Run(3, false);
+            }
+        }
+
+        [Fact]
+        public void Of_several_bands_between_their_limits_the_highest_sets_the_speed()
+        {
+            DefaultLimits();
+            using (var unit = new Unit())
+            using (var app = new App())
+            {
+                var sound = Repo.Get(app.Get<SoundTabContent>("soundTabContent"), "sound");
+                // Less the falloff of 4, 57 and 64 lie between 50 and 70: speeds 5 and 10.
+                var levels = Repo.Get<int[]>(sound, "meterDataCopy");
+                levels[0] = 61;
+                levels[1] = 68;
+                Repo.Call(sound, "TimerCallback", sound);
+                Assert.Equal(new[] { "speed 10" }, unit.Lines("speed", 1));
+            }
+        }
+
+        [Fact]
+        public void A_device_with_four_channels_is_read_from_its_first_channel()
+        {
+            var sound = Repo.Get(new SoundTabContent(), "sound");
+            var device = Repo.Get(sound, "paDevice");
+            device.GetType().GetField("maxInputChannels").SetValue(device, 4);
+            Repo.Set(sound, "paDevice", device);
+            // 1000 Hz on the first of four 16-bit channels, the others silent.
+            var samples = new byte[1024 * 8];
+            for (int i = 0; i < 1024; i++)
+            {
+                short value = (short)(16000 * Math.Sin(2 * Math.PI * 1000 * i / 44100.0));
+                samples[i * 8] = (byte)value;
+                samples[i * 8 + 1] = (byte)(value >> 8);
+            }
+            Repo.Set(sound, "samples", samples);
+            Repo.Call(sound, "ReadData");
+            var levels = Repo.Get<int[]>(sound, "meterDataCopy");
+            Assert.Equal(11, Array.IndexOf(levels, levels.Max()));
+        }
+
+        [Fact]
+        public void A_microphone_that_cannot_be_opened_stops_the_tab_again_and_says_so()
+        {
+            using (var app = new App())
+            {
+                var titles = new List<string>();
+                var close = new Timer { Interval = 200 };
+                close.Tick += (s, e) =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        titles.Add(open.Text);
+                        open.Close();
+                    }
+                };
+                close.Start();
+                // Gone after the device list was read.
+                Environment.SetEnvironmentVariable("MIC_FIFO", "/nonexistent/mic");
+                app.Run(3, true);
+                Environment.SetEnvironmentVariable("MIC_FIFO", null);
+                close.Stop();
+                Assert.Equal(new[] { "Soundfehler" }, titles);
+                Assert.False(((Sound)Repo.Get(app.Get<SoundTabContent>("soundTabContent"), "sound")).IsActive);
+                app.Run(3, false);
+            }
+        }
+
+        [Fact]
+        public void Stop_returns_when_the_stream_has_already_ended()
+        {
+            using (new Mic(1000))
+            {
+                var app = new App();
+                var sound = (Sound)Repo.Get(app.Get<SoundTabContent>("soundTabContent"), "sound");
+                sound.Start();
+                // The stream ends on its own, as when the device goes away.
+                PaWrapper.Pa_StopStream(Repo.Get<IntPtr>(sound, "stream"));
+                var stopping = new System.Threading.Thread(sound.stop) { IsBackground = true };
+                stopping.Start();
+                // The window stays open if stop hangs, as closing it would stop the sound again.
+                Assert.True(stopping.Join(5000));
+                app.Dispose();
             }
         }
 
