@@ -34,31 +34,37 @@ namespace WelviTor
         private void Read(string fname)
         {
             StreamReader inputFile = new StreamReader(fname);
-            string read = inputFile.ReadLine();
-            // String.Trim returns a new string, so this call leaves read unchanged.
-            read.Trim();
-            // The loop tests EndOfStream, so a section header on the file's final line is never
-            // parsed.
-            while (!inputFile.EndOfStream)
+            try
             {
-                if (read.StartsWith("["))
+                string read = inputFile.ReadLine();
+                // An empty file gives no first line.
+                read = read?.Trim();
+                // A null line is the end of the file, so a section header on the file's final
+                // line is parsed too.
+                while (read != null)
                 {
-                    IniFileSection section = new IniFileSection();
-                    // section.read consumes lines up to the next header and returns that header
-                    // line, or null at the end of the file.
-                    read = section.read(read, inputFile);
-                    this.sections.Add(section);
-                }
-                else
-                {
-                    read = inputFile.ReadLine();
-                }
-                if (read != null)
-                {
-                    read.Trim();
+                    if (read.StartsWith("["))
+                    {
+                        IniFileSection section = new IniFileSection();
+                        // section.read consumes lines up to the next header and returns that header
+                        // line, or null at the end of the file.
+                        read = section.read(read, inputFile);
+                        this.sections.Add(section);
+                    }
+                    else
+                    {
+                        read = inputFile.ReadLine();
+                    }
+                    if (read != null)
+                    {
+                        read = read.Trim();
+                    }
                 }
             }
-            inputFile.Close();
+            finally
+            {
+                inputFile.Close();
+            }
         }
 
         private ArrayList sections = new ArrayList();
@@ -133,9 +139,8 @@ namespace WelviTor
                 String data = reader.ReadLine();
                 if (data != null)
                 {
-                    data.Trim();
-                    // Only lines that start with '[' at column 0 end the section, because the trim
-                    // result is discarded.
+                    data = data.Trim();
+                    // A line that starts with '[' after trimming ends the section.
                     if (data.StartsWith("["))
                     {
                         return data;
@@ -211,9 +216,9 @@ namespace WelviTor
 
         public static IniFileData read(String line)
         {
-            // Only the text between the first and second '=' is kept, so a value containing '=' is
-            // cut short. Blank lines become entries with an empty name.
-            string[] splitLine = line.Split('=');
+            // The name ends at the first '='; the value is the rest of the line and may contain '='.
+            // Blank lines become entries with an empty name.
+            string[] splitLine = line.Split(new char[] { '=' }, 2);
             if (splitLine != null && splitLine.Length > 0)
             {
                 IniFileData dataLine = new IniFileData();

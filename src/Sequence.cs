@@ -228,7 +228,7 @@ namespace WelviTor
                     Thread.Sleep(this.getSegmentDuration(curPart) * seqDur * 100);
 
                     // select next part of sequence
-                    if (curPart < this.sequenceValue.Length - 1 && curPart <= this.lastGTZero)
+                    if (curPart < this.sequenceValue.Length - 1 && curPart < this.lastGTZero)
                     {
                         curPart++;
                     }

@@ -87,11 +87,11 @@ namespace WelviTor
         {
             string path = Application.ExecutablePath;
             Console.WriteLine("AppPath: "+path);
-            // Backslash is tried first, and slash only when the backslash sits at index 0. If no
+            // Backslash is tried first, and slash only when there is no backslash. If no
             // separator is found, p is -1 and the whole path is kept.
             char s = '\\';
             int p = path.LastIndexOf(s);
-            if (p == 0) {
+            if (p < 0) {
                 s = '/';
                 p = path.LastIndexOf(s);
             }

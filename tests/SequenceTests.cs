@@ -82,7 +82,7 @@ namespace Dalbetor.Tests
                 app.Run(2, true);
                 var speeds = unit.Lines("speed", 4);
                 app.Run(2, false);
-                Assert.Equal(new[] { "speed 11", "speed 5", "speed 0", "speed 11" }, speeds);
+                Assert.Equal(new[] { "speed 11", "speed 5", "speed 11", "speed 5" }, speeds);
             }
         }
 
@@ -116,6 +116,7 @@ namespace Dalbetor.Tests
             Assert.Equal("10#b3#", ini.GetString("seq", "data"));
             Assert.Null(ini.GetString("seq", "none"));
             Assert.Null(ini.GetString("none", "k"));
+            Assert.Null(IniFileImpl.Open(TempFile(""), IniFileImpl.MODE.READ).GetString("seq", "data"));
 
             ini = IniFileImpl.Open(path, IniFileImpl.MODE.WRITE);
             ini.Write("seq", "data", "old");
