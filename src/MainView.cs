@@ -2,7 +2,6 @@ using WelviTor.win;
 using System;
 using System.Drawing;
 using System.IO.Ports;
-using System.Threading;
 using System.Windows.Forms;
 
 #pragma warning disable CA1416

@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -127,6 +128,28 @@ namespace Dalbetor.Tests
         }
 
         public void Dispose() => View.Close();
+    }
+
+    static class Dialogs
+    {
+        /// <summary>Runs action and closes each modal window it opens; returns their titles.</summary>
+        public static List<string> Closed(Action action)
+        {
+            var titles = new List<string>();
+            var close = new Timer { Interval = 200 };
+            close.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    titles.Add(open.Text);
+                    open.Close();
+                }
+            };
+            close.Start();
+            try { action(); }
+            finally { close.Stop(); }
+            return titles;
+        }
     }
 
     static class NativeStdout

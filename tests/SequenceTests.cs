@@ -54,15 +54,7 @@ namespace Dalbetor.Tests
             // Laden opens its dialog in the data folder beside the executable (cancelled here);
             // the file chosen there is then loaded.
             var dialog = Repo.Get<OpenFileDialog>(tab, "openSequenceFile");
-            var cancel = new Timer { Interval = 200 };
-            cancel.Tick += (s, e) =>
-            {
-                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    open.Close();
-            };
-            cancel.Start();
-            Repo.Call(tab, "openSequence_Click", null, EventArgs.Empty);
-            cancel.Stop();
+            Dialogs.Closed(() => Repo.Call(tab, "openSequence_Click", null, EventArgs.Empty));
             Assert.Equal(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "data"), dialog.InitialDirectory);
             Load(tab, first);
             Assert.Equal(3, duration.Value);

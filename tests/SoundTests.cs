@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using WelviTor;
@@ -82,22 +81,10 @@ namespace Dalbetor.Tests
         {
             using (var app = new App())
             {
-                var titles = new List<string>();
-                var close = new Timer { Interval = 200 };
-                close.Tick += (s, e) =>
-                {
-                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    {
-                        titles.Add(open.Text);
-                        open.Close();
-                    }
-                };
-                close.Start();
                 // Gone after the device list was read.
                 Environment.SetEnvironmentVariable("MIC_FIFO", "/nonexistent/mic");
-                app.Run(3, true);
+                var titles = Dialogs.Closed(() => app.Run(3, true));
                 Environment.SetEnvironmentVariable("MIC_FIFO", null);
-                close.Stop();
                 Assert.Equal(new[] { "Soundfehler" }, titles);
                 Assert.False(((Sound)Repo.Get(app.Get<SoundTabContent>("soundTabContent"), "sound")).IsActive);
                 app.Run(3, false);
