@@ -280,7 +280,7 @@ namespace WelviTor
             flashWait.BeginInvoke(new SequenceCloseFlashWaitCallback(sequenceCloseFlashWait));
         }
 
-        public void incrementProgressEcecute()
+        public void incrementProgressExecute()
         {
             flashWait.increment();
         }
@@ -290,7 +290,7 @@ namespace WelviTor
             // Increments are dropped while the dialog is not shown.
             if (flashWait.Visible)
             {
-                flashWait.BeginInvoke(new incrementProgressCallback(incrementProgressEcecute));
+                flashWait.BeginInvoke(new incrementProgressCallback(incrementProgressExecute));
             }
         }
 

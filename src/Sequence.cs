@@ -312,12 +312,12 @@ namespace WelviTor
             int len = 0;
             for (int i = 0; i < sequenceLength; i++)
             {
-                int xLenghSegment = this.getSegmentX(i);
-                if (len + xLenghSegment > x)
+                int segmentWidth = this.getSegmentX(i);
+                if (len + segmentWidth > x)
                 {
                     return i;
                 }
-                len += xLenghSegment;
+                len += segmentWidth;
             }
             return -1;
 
@@ -475,8 +475,8 @@ namespace WelviTor
             this.lastGTZero = 0;
             for (int i = 0; i < sequenceLength; i++)
             {
-                int xLenghSegment = this.getSegmentX(i);
-                width += xLenghSegment;
+                int segmentWidth = this.getSegmentX(i);
+                width += segmentWidth;
 
                 int speedOfPart = this.getSegmentSpeed(i);
                 if (speedOfPart > 0)

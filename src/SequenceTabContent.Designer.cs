@@ -33,7 +33,7 @@ namespace WelviTor
             this.toDevice = new System.Windows.Forms.Button();
             this.saveSequence = new System.Windows.Forms.Button();
             this.openSequence = new System.Windows.Forms.Button();
-            this.sequencePanelScoller = new System.Windows.Forms.Panel();
+            this.sequencePanelScroller = new System.Windows.Forms.Panel();
             this.sequenceDrawPanel = new System.Windows.Forms.Panel();
             this.saveSequenceFile = new System.Windows.Forms.SaveFileDialog();
             this.openSequenceFile = new System.Windows.Forms.OpenFileDialog();
@@ -42,7 +42,7 @@ namespace WelviTor
             this.toDevice2 = new System.Windows.Forms.Button();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             ((System.ComponentModel.ISupportInitialize)(this.sequenceDuration)).BeginInit();
-            this.sequencePanelScoller.SuspendLayout();
+            this.sequencePanelScroller.SuspendLayout();
             this.groupBox1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -96,19 +96,19 @@ namespace WelviTor
             this.openSequence.UseVisualStyleBackColor = false;
             this.openSequence.Click += new System.EventHandler(this.openSequence_Click);
             // 
-            // sequencePanelScoller
+            // sequencePanelScroller
             // 
-            this.sequencePanelScoller.AutoScroll = true;
-            this.sequencePanelScoller.BackColor = System.Drawing.SystemColors.ControlLight;
-            this.sequencePanelScoller.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.sequencePanelScoller.Controls.Add(this.sequenceDrawPanel);
-            this.sequencePanelScoller.Location = new System.Drawing.Point(17, 10);
-            this.sequencePanelScoller.Name = "sequencePanelScoller";
-            this.sequencePanelScoller.Size = new System.Drawing.Size(582, 142);
-            this.sequencePanelScoller.TabIndex = 6;
-            this.toolTip.SetToolTip(this.sequencePanelScoller, "Klicken und ziehen um die Stärke (Höhe) und die relative Dauer (Breite) anzupasse" +
+            this.sequencePanelScroller.AutoScroll = true;
+            this.sequencePanelScroller.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.sequencePanelScroller.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.sequencePanelScroller.Controls.Add(this.sequenceDrawPanel);
+            this.sequencePanelScroller.Location = new System.Drawing.Point(17, 10);
+            this.sequencePanelScroller.Name = "sequencePanelScroller";
+            this.sequencePanelScroller.Size = new System.Drawing.Size(582, 142);
+            this.sequencePanelScroller.TabIndex = 6;
+            this.toolTip.SetToolTip(this.sequencePanelScroller, "Klicken und ziehen um die Stärke (Höhe) und die relative Dauer (Breite) anzupasse" +
                     "n.");
-            this.sequencePanelScoller.Paint += new System.Windows.Forms.PaintEventHandler(this.sequencePanelScoller_Paint);
+            this.sequencePanelScroller.Paint += new System.Windows.Forms.PaintEventHandler(this.sequencePanelScroller_Paint);
             // 
             // sequenceDrawPanel
             // 
@@ -180,11 +180,11 @@ namespace WelviTor
             this.Controls.Add(this.sequenceDuration);
             this.Controls.Add(this.saveSequence);
             this.Controls.Add(this.openSequence);
-            this.Controls.Add(this.sequencePanelScoller);
+            this.Controls.Add(this.sequencePanelScroller);
             this.Name = "SequenceTabContent";
             this.Size = new System.Drawing.Size(616, 261);
             ((System.ComponentModel.ISupportInitialize)(this.sequenceDuration)).EndInit();
-            this.sequencePanelScoller.ResumeLayout(false);
+            this.sequencePanelScroller.ResumeLayout(false);
             this.groupBox1.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -196,7 +196,7 @@ namespace WelviTor
         private System.Windows.Forms.Button toDevice;
         private System.Windows.Forms.Button saveSequence;
         private System.Windows.Forms.Button openSequence;
-        private System.Windows.Forms.Panel sequencePanelScoller;
+        private System.Windows.Forms.Panel sequencePanelScroller;
         private System.Windows.Forms.Panel sequenceDrawPanel;
         private System.Windows.Forms.SaveFileDialog saveSequenceFile;
         private System.Windows.Forms.OpenFileDialog openSequenceFile;

@@ -112,7 +112,7 @@ namespace WelviTor
         /// Each repaint of the scrolling container also redraws the inner panel, so areas scrolled
         /// into view get painted.
         /// </summary>
-        private void sequencePanelScoller_Paint(object sender, PaintEventArgs e)
+        private void sequencePanelScroller_Paint(object sender, PaintEventArgs e)
         {
             sequenceDrawPanel.Invalidate();
         }

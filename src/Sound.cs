@@ -252,7 +252,7 @@ namespace WelviTor
                 offScreenGraphics.DrawImage(
                  backgroundBmp, 0, 0);
 
-                int vibHight = barHeight + DRAW_Y_OFF - (trackRed.Height / 2); // y of the 0vib line - so
+                int vibHeight = barHeight + DRAW_Y_OFF - (trackRed.Height / 2); // y of the 0vib line - so
 
                 for (int i = 0; i < NUM_FREQUENCY; i++)
                 {
@@ -277,8 +277,8 @@ namespace WelviTor
 
                         //limits
                         offScreenGraphics.DrawLine(Pens.Black, paintPosX, top, paintPosX + trackRed.Width, top);
-                        offScreenGraphics.DrawImage(trackRed, paintPosX, vibHight - selectorLimitHigh[i]);//arrow
-                        offScreenGraphics.DrawImage(trackGreen, paintPosX, vibHight - selectorLimitLow[i]);
+                        offScreenGraphics.DrawImage(trackRed, paintPosX, vibHeight - selectorLimitHigh[i]);//arrow
+                        offScreenGraphics.DrawImage(trackGreen, paintPosX, vibHeight - selectorLimitLow[i]);
                     }
                     else
                     {
@@ -309,7 +309,7 @@ namespace WelviTor
                 ReadData();
                 double sp;
                 int vibration = 0;
-                int barHeight, barBottom;
+                int barTop, barBottom;
 
 
                 for (int i = 0; i < meterDataCopy.Length; i++)
@@ -326,22 +326,22 @@ namespace WelviTor
                     }
                     meterDataCopy[i] = actualSeg;
 
-                    barHeight = selectorLimitHigh[i];
+                    barTop = selectorLimitHigh[i];
                     barBottom = selectorLimitLow[i];
 
                     if (actualSeg > barBottom)
                     {
-                        if (actualSeg < barHeight)
+                        if (actualSeg < barTop)
                         {
                             sp = actualSeg - barBottom;
-                            double barsize = barHeight - barBottom;
+                            double barsize = barTop - barBottom;
                             int sp2 = (int)(((sp / barsize)) * 15.0d);
                             vibration = Math.Max(vibration, sp2);
                         }
                         else
                         {
                            
-                            vibration = DRAW_X_OFF;
+                            vibration = 15;
                         }
                     }
                 }
@@ -426,7 +426,7 @@ namespace WelviTor
                 {
                     for (int i = 0; i < NUM_FREQUENCY; i++)
                     {
-                        int weerte = 0;
+                        int level = 0;
                         int actualFrequ = METER_FREQUENCY[i];
                         int bin;
                         if (actualFrequ < halfNyquist)
@@ -434,11 +434,11 @@ namespace WelviTor
                             //should be in the fft
                             bin = (int)(actualFrequ * SAMPLES / paDevice.defaultSampleRate);
 
-                            weerte = (int)(sensitivity * Math.Log10(amplOut[bin] / Max));
+                            level = (int)(sensitivity * Math.Log10(amplOut[bin] / Max));
                         }
-                        if (meterDataCopy[i] < weerte)
+                        if (meterDataCopy[i] < level)
                         {
-                            meterDataCopy[i] = weerte;
+                            meterDataCopy[i] = level;
                         }
                     }
                 }
