@@ -25,9 +25,6 @@ namespace WelviTor
             {
                 result.Read(fname);
             }
-            else
-            {
-            }
             return result;
         }
 

@@ -301,11 +301,7 @@ namespace WelviTor
 
         private void updateComPorts()
         {
-            string[] seriale = null;
-            if (seriale == null || seriale.Length == 0)
-            {
-                seriale = SerialPort.GetPortNames();
-            }
+            string[] seriale = SerialPort.GetPortNames();
             if (seriale != null && seriale.Length > 0)
             {
                 // Clearing removes every entry. Only serial connectors whose port still exists go

@@ -68,12 +68,8 @@ namespace WelviTor
             // The drawing keeps a 2 px margin on each side and gives each speed unit height/15 px.
             // With a 116 px clip, that is 112 / 15 = 7 px per unit.
             int height = clip.Height - 4;
-            int width = clip.Width - 4;
             int stepHeight = height / 15;
             int xpos = 2;
-            int xstep = width / 30;
-            double factor = (double)99 / (xstep-4);
-            bool steadyUp = true;
             // The preview is reset so it always starts from the first step, however often paint
             // runs.
             runView.reset();
@@ -91,7 +87,6 @@ namespace WelviTor
             while (xpos < clip.Width - 2)
             {
                 temp = runView.nextstep();
-                steadyUp = !steadyUp;
                 points.Enqueue(new Point(xpos, clip.Height - (temp * stepHeight) - 2));
                 xpos += intervall;
                 points.Enqueue(new Point(xpos, clip.Height - (temp * stepHeight) - 2));

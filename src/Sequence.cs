@@ -44,7 +44,7 @@ namespace WelviTor
             // The array length fixes the segment count for the whole class; files, painting and
             // flash writing all iterate over it.
             this.sequenceValue = new Point[29];
-            for (int i = 0; i < 29; i++)
+            for (int i = 0; i < this.sequenceValue.Length; i++)
             {
                 this.setSegmentX(i, 1);
                 this.setSegmentY(i, 1);
@@ -52,7 +52,7 @@ namespace WelviTor
             this.sequenceView = (SequenceTabContent)parent;
             // Integer division, so with h = 100 each speed unit is 6 pixels and speed 15 reaches
             // 90 pixels.
-            this.pixelsPerSpeedUnit = height / 15;
+            this.pixelsPerSpeedUnit = height / this.maxSpeed;
             this.sequenceDuration = 1;
         }
 
@@ -70,8 +70,7 @@ namespace WelviTor
             
             // The extra 3 pixels leave room for the border rectangle that paint draws at width +
             // 2.
-            int w = getWidth() + 3;
-            return w;
+            return getWidth() + 3;
 
         }
 
@@ -87,8 +86,7 @@ namespace WelviTor
             }
             
             
-            string in0 = p;
-            string[] ss = in0.Split('#');
+            string[] ss = p.Split('#');
             // The first field is the header byte with the duration factor in its high nibble; a
             // malformed header throws out of this method because it is outside the try.
             byte b = Byte.Parse(ss[0], System.Globalization.NumberStyles.HexNumber);
@@ -142,18 +140,11 @@ namespace WelviTor
         {
             int sequenceLength = this.sequenceValue.Length;
 
-            int start = 0;
-            int end = sequenceLength;
-
-            if (end > sequenceLength)
-            {
-                end = sequenceLength;
-            }
             bool light = false;
-            int curX = start;
+            int curX = 0;
             // Bars are drawn upward from this baseline, with 2 pixels kept for the border.
             int corrH = clipRect.Height - 2;
-            for (int i = start; i < sequenceLength; i++)
+            for (int i = 0; i < sequenceLength; i++)
             {
                 int y = this.getSegmentY(i);
                 int x = this.getSegmentX(i);
@@ -325,8 +316,7 @@ namespace WelviTor
 
         private int getSegmentY(int index)
         {
-            Point toChange = this.sequenceValue[index];
-            return toChange.Y;
+            return this.sequenceValue[index].Y;
         }
 
         private void setSegmentY(int index, int y)
@@ -349,9 +339,8 @@ namespace WelviTor
 
         private int getSegmentSpeed(int index)
         {
-            Point toChange = this.sequenceValue[index];
             // Integer division, so a Y value between unit steps rounds down to the lower speed.
-            return (toChange.Y / this.pixelsPerSpeedUnit);
+            return this.sequenceValue[index].Y / this.pixelsPerSpeedUnit;
         }
 
         private void setSegmentSpeed(int index, int speed)
@@ -371,8 +360,7 @@ namespace WelviTor
 
         private int getSegmentX(int index)
         {
-            Point toChange = this.sequenceValue[index];
-            return toChange.X;
+            return this.sequenceValue[index].X;
         }
 
         private void setSegmentX(int index, int x)
@@ -406,8 +394,7 @@ namespace WelviTor
 
         private int getSegmentDuration(int index)
         {
-            Point toChange = this.sequenceValue[index];
-            return (toChange.X / this.pixelsPerTimepart);
+            return this.sequenceValue[index].X / this.pixelsPerTimepart;
         }
 
         private void setSegmentDuration(int index, int duration)
@@ -462,8 +449,7 @@ namespace WelviTor
 
                 this.mDown = new System.Drawing.Point(x, y);
             }
-            int w = getWidth() + 3;
-            return w;
+            return getWidth() + 3;
         }
 
         public int getWidth()

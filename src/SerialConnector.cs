@@ -215,7 +215,7 @@ namespace WelviTor
                         // The speed is offset by 96 into one byte, so 5 is sent as 101. Speed 0 is
                         // sent as 112, not 96.
                         byte newSpeed = (byte)(speed+96);
-                        if (speed == 0) newSpeed = (byte)112;
+                        if (speed == 0) newSpeed = 112;
                         sPort.Write(new byte[] { newSpeed }, 0, 1);
                     }
 

@@ -114,7 +114,7 @@ namespace WelviTor
             paDevice = PaWrapper.Pa_GetDeviceInfo(deviceNo);
 
             sampleBits = 16; //init 16
-            nBlockAlign = (short)(paDevice.maxInputChannels * (sampleBits / 8));
+            nBlockAlign = paDevice.maxInputChannels * (sampleBits / 8);
             samples = new byte[SAMPLES * nBlockAlign];
 
 
@@ -247,9 +247,7 @@ namespace WelviTor
             {
                 int METER_DRAW_WIDTH = drawWidth / NUM_FREQUENCY;
 
-                Graphics offScreenGraphics = offScreenDC;
-
-                offScreenGraphics.DrawImage(
+                offScreenDC.DrawImage(
                  backgroundBmp, 0, 0);
 
                 int vibHeight = barHeight + DRAW_Y_OFF - (trackRed.Height / 2); // y of the 0vib line - so
@@ -269,16 +267,16 @@ namespace WelviTor
 
                     if (dest.Height >= 0 && dest.Width >= 0)
                     {
-                        offScreenGraphics.DrawLine(Pens.Gray, paintPosX, baseline-DRAW_Y_OFF, paintPosX, 10);
-                        offScreenGraphics.DrawLine(Pens.Gray, paintPosX + trackRed.Width -1 , baseline - DRAW_Y_OFF, paintPosX + trackRed.Width -1, 10);
+                        offScreenDC.DrawLine(Pens.Gray, paintPosX, baseline-DRAW_Y_OFF, paintPosX, 10);
+                        offScreenDC.DrawLine(Pens.Gray, paintPosX + trackRed.Width -1 , baseline - DRAW_Y_OFF, paintPosX + trackRed.Width -1, 10);
 
-                        offScreenGraphics.
+                        offScreenDC.
                             DrawImage(bar, dest, 0, (barHeight - barLength), bar.Width, barLength, GraphicsUnit.Pixel, null);
 
                         //limits
-                        offScreenGraphics.DrawLine(Pens.Black, paintPosX, top, paintPosX + trackRed.Width, top);
-                        offScreenGraphics.DrawImage(trackRed, paintPosX, vibHeight - selectorLimitHigh[i]);//arrow
-                        offScreenGraphics.DrawImage(trackGreen, paintPosX, vibHeight - selectorLimitLow[i]);
+                        offScreenDC.DrawLine(Pens.Black, paintPosX, top, paintPosX + trackRed.Width, top);
+                        offScreenDC.DrawImage(trackRed, paintPosX, vibHeight - selectorLimitHigh[i]);//arrow
+                        offScreenDC.DrawImage(trackGreen, paintPosX, vibHeight - selectorLimitLow[i]);
                     }
                     else
                     {
@@ -377,7 +375,7 @@ namespace WelviTor
                 else
                     if (input != IntPtr.Zero)
                     {
-                        Marshal.Copy(input, samples, 0, (int)(SAMPLES * nBlockAlign));
+                        Marshal.Copy(input, samples, 0, SAMPLES * nBlockAlign);
                     }
             }
             catch (Exception e)
@@ -487,7 +485,7 @@ namespace WelviTor
         /// </summary>
         public Boolean IsActive
         {
-            get { return (animationTimer == null) ? false : true; }
+            get { return animationTimer != null; }
         }
 
         // Sensi
@@ -520,7 +518,7 @@ namespace WelviTor
         double[] imagOut;
         double[] amplOut;
 
-        private int[] meterDataCopy = new int[18];
+        private int[] meterDataCopy = new int[NUM_FREQUENCY];
 
         int[] meter;
 

@@ -34,14 +34,14 @@ namespace WelviTor
         /// </summary>
         private static int[] getLimits(bool upper)
         {
-            int limit = upper ? 70 : 50;
+            int limit = upper ? Sound.SOUND_UPPER_DEFAULT : Sound.SOUND_LOWER_DEFAULT;
             string sound = upper ? WelviTor.Properties.Settings.Default.SoundUpper : WelviTor.Properties.Settings.Default.SoundLower;
             // Empty entries are dropped, so "60;;55;" counts as two entries.
             string[] sp = sound.Split(new char[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries);
-            if (sp.Length != 18)
+            if (sp.Length != Sound.NUM_FREQUENCY)
             {
                 //default values
-                int[] res = new int[18];
+                int[] res = new int[Sound.NUM_FREQUENCY];
                 for (int i = 0; i < res.Length; ++i)
                 {
                     res[i] = limit;

@@ -185,8 +185,7 @@ namespace WelviTor.intervall
         {
             // The upper bound of Random.Next is exclusive, so maxValue itself is never drawn; with
             // min equal to max the result is min.
-            int x = this.autoRand.Next(minValue, maxValue);
-            return x;
+            return this.autoRand.Next(minValue, maxValue);
         }
 
     }
